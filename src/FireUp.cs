@@ -251,7 +251,7 @@ namespace Fire_Up {
                         // to show.
                         if (Save.saveOption == true && Variables.menuOption == "menu")
                         {
-                            Highscores.GetSavedRemoteData();
+                            Save.GetSavedRemoteData();
                             Variables.GAME = "Scores";
                         }
                         Musica.SoundA();
@@ -530,9 +530,9 @@ namespace Fire_Up {
                         // same value there.
                         if(hsInt2 != 0) spriteBatch.DrawString(Variables.font1, (hsInt2 / 4 + 1).ToString(), new Vector2(150, 200 + hsVerInt * 35), Color.Black);
                         else spriteBatch.DrawString(Variables.font1, "1", new Vector2(150, 200 + hsVerInt * 35), Color.Black);
-                        spriteBatch.DrawString(Variables.font1, Highscores.remote[hsInt2 + 1], new Vector2(200, 200 + hsVerInt * 35), Color.Black);
-                        spriteBatch.DrawString(Variables.font1, Highscores.remote[hsInt2 + 2], new Vector2(550, 200 + hsVerInt * 35), Color.Black);
-                        spriteBatch.DrawString(Variables.font1, Highscores.remote[hsInt2 + 3], new Vector2(750, 200 + hsVerInt * 35), Color.Black);
+                        spriteBatch.DrawString(Variables.font1, Save.remote[hsInt2 + 1], new Vector2(200, 200 + hsVerInt * 35), Color.Black);
+                        spriteBatch.DrawString(Variables.font1, Save.remote[hsInt2 + 2], new Vector2(550, 200 + hsVerInt * 35), Color.Black);
+                        spriteBatch.DrawString(Variables.font1, Save.remote[hsInt2 + 3], new Vector2(750, 200 + hsVerInt * 35), Color.Black);
                         hsVerInt++;
                     }
                 }

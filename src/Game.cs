@@ -168,7 +168,7 @@ namespace Fire_Up
                     musicPrevious();
                 if (Variables.gamePadState.Buttons.Y == ButtonState.Pressed && Variables.previousGamePadState.Buttons.Y == ButtonState.Released)
                     musicNext();
-                if (Variables.gamePadState.Triggers.Right == 1 && Variables.previousGamePadState.Triggers.Right == 1)
+                if (Variables.gamePadState.Triggers.Right == 1 && Variables.previousGamePadState.Triggers.Right < 1)
                 { showSongInfo = !showSongInfo; SoundA(); }
                     if (Variables.gamePadState.Buttons.LeftShoulder == ButtonState.Pressed && Variables.previousGamePadState.Buttons.LeftShoulder == ButtonState.Released && Volume > 0)
                     { MediaPlayer.Volume -= 0.05f; Volume -= 5; SoundA(); }

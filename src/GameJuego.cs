@@ -205,7 +205,9 @@ namespace Fire_Up {
 				}
 			}
 			// levelFire is the number of flames drawn (up to the 10 in llama); 10 or more ends the
-			// game, and 11 parks it above that limit.
+			// game, and 11 parks it above that limit, so the explosion plays once, on reaching 10.
+			if (this.levelFire == 10)
+				Musica.SoundFire3();
 			if (this.levelFire >= 10)
 			{
 				Musica.StopLoop();
@@ -214,8 +216,6 @@ namespace Fire_Up {
 				perdio = true;
 				this.levelFire = 11;
 			}
-			if (this.levelFire == 10)
-				Musica.SoundFire3();
 			// Flame textures are reloaded only on every other call, and fuegoInt walks 1, 2, 3 so
 			// neighbouring flames show different frames.
 			if (changeFire)

@@ -19,7 +19,7 @@ namespace Fire_Up
         //Save Commands
         public static bool GameLoadRequested = true;
         private IAsyncResult result = null;
-        static StorageDevice device;
+        internal static StorageDevice device;
 
         //Save Variables
         public static string dato = "";
