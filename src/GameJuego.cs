@@ -547,8 +547,9 @@ namespace Fire_Up {
 			{
 				if (this.tubos[i] != null)
 				{
-					if (this.tubos[i].alive)
-						this.tubos[i].alive = false;
+					// The flood checks every stored piece, alive or not, so the pieces of a larger
+					// previous level are dropped rather than left to carry water unseen.
+					this.tubos[i] = null;
 				}
 			}
 			this.makeDisWater();
