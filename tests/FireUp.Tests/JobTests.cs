@@ -274,6 +274,25 @@ namespace Fire_Up.Tests
         }
 
         [Fact]
+        public void MusicPlayerIsOffWithNoSongs()
+        {
+            Play.Do(() =>
+            {
+                Environment.SetEnvironmentVariable("HOME", Path.Combine(Play.Home, "data"));
+                try
+                {
+                    new Musica().musicInit();
+                    Assert.False(Musica.sound);
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("HOME", Play.Home);
+                    Musica.sound = true;
+                }
+            });
+        }
+
+        [Fact]
         public void LosingTheProfileSendsTheGameBackToTheTitle()
         {
             Play.NewGame();
