@@ -197,11 +197,7 @@ namespace Fire_Up.Tests
         public void TrialEndsTheGameOnReachingLevelSixAndDeclinesTheOffer()
         {
             GameJuego g = Play.NewGame();
-            Play.DryBoard(g);
-            g.Level = 5;
-            g.levelFire = 1;
-            Play.OneTurnFromNozzle(g, 0);
-            Play.Press(Keys.A);
+            Play.PutOutTheLastFlame(g, 5);
             Assert.Equal(6, g.Level);
             Assert.True(g.perdio);
             TextWriter console = Console.Out;

@@ -106,6 +106,16 @@ namespace Fire_Up.Tests
             Press(Keys.B);
         }
 
+        /// <summary>On this level, waters a nozzle while one flame is left.</summary>
+        public static void PutOutTheLastFlame(GameJuego g, int level)
+        {
+            DryBoard(g);
+            g.Level = level;
+            g.levelFire = 1;
+            OneTurnFromNozzle(g, 0);
+            Press(Keys.A);
+        }
+
         /// <summary>The container folder of the game's storage device.</summary>
         public static string Storage { get { return Path.Combine(Home, "data", "FireUp"); } }
 

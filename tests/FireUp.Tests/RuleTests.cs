@@ -138,11 +138,7 @@ namespace Fire_Up.Tests
             try
             {
                 Guide.IsTrialMode = false;
-                Play.DryBoard(g);
-                g.Level = 6;
-                g.levelFire = 1;
-                Play.OneTurnFromNozzle(g, 0);
-                Play.Press(Keys.A);
+                Play.PutOutTheLastFlame(g, 6);
                 Assert.Equal(7, g.Level);
                 Assert.False(g.perdio);
                 Assert.Equal(8, Play.Get<int>(g, "ladosX"));
