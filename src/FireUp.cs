@@ -272,24 +272,24 @@ namespace Fire_Up {
                         // Each label slides right by 1 pixel per frame, up to 100 pixels, while it
                         // is selected, and drifts back to Width / 6 when it is not. For example,
                         // at a width of 1280 the labels move between 213 and 313.
-                        if (Variables.menuOptionNum == 1 && intMenu1 < viewportRect.Width / 6 + 100) intMenu1++; else if (Variables.menuOptionNum != 1 && intMenu1 >= viewportRect.Width / 6) intMenu1--;
+                        if (Variables.menuOptionNum == 1 && intMenu1 < viewportRect.Width / 6 + 100) intMenu1++; else if (Variables.menuOptionNum != 1 && intMenu1 > viewportRect.Width / 6) intMenu1--;
 
-                        if (Variables.menuOptionNum == 2 && intMenu2 < viewportRect.Width / 6 + 100) intMenu2++; else if (Variables.menuOptionNum != 2 && intMenu2 >= viewportRect.Width / 6) intMenu2--;
+                        if (Variables.menuOptionNum == 2 && intMenu2 < viewportRect.Width / 6 + 100) intMenu2++; else if (Variables.menuOptionNum != 2 && intMenu2 > viewportRect.Width / 6) intMenu2--;
                         
-                        if (Variables.menuOptionNum == 3 && intMenu3 < viewportRect.Width / 6 + 100) intMenu3++; else if (Variables.menuOptionNum != 3 && intMenu3 >= viewportRect.Width / 6) intMenu3--;
+                        if (Variables.menuOptionNum == 3 && intMenu3 < viewportRect.Width / 6 + 100) intMenu3++; else if (Variables.menuOptionNum != 3 && intMenu3 > viewportRect.Width / 6) intMenu3--;
                     }
 
                     if(Variables.menuOption == "option")
                     {
                         // These work the same way as the menu labels, with a base of Width / 4.
                         // For example, at a width of 1280 the labels move between 320 and 420.
-                        if (Variables.menuOptionNum == 1 && intOption1 < viewportRect.Width / 4 + 100) intOption1++; else if (Variables.menuOptionNum != 1 && intOption1 >= viewportRect.Width / 4) intOption1--;
+                        if (Variables.menuOptionNum == 1 && intOption1 < viewportRect.Width / 4 + 100) intOption1++; else if (Variables.menuOptionNum != 1 && intOption1 > viewportRect.Width / 4) intOption1--;
 
-                        if (Variables.menuOptionNum == 2 && intOption2 < viewportRect.Width / 4 + 100) intOption2++; else if (Variables.menuOptionNum != 2 && intOption2 >= viewportRect.Width / 4) intOption2--;
+                        if (Variables.menuOptionNum == 2 && intOption2 < viewportRect.Width / 4 + 100) intOption2++; else if (Variables.menuOptionNum != 2 && intOption2 > viewportRect.Width / 4) intOption2--;
 
-                        if (Variables.menuOptionNum == 3 && intOption3 < viewportRect.Width / 4 + 100) intOption3++; else if (Variables.menuOptionNum != 3 && intOption3 >= viewportRect.Width / 4) intOption3--;
+                        if (Variables.menuOptionNum == 3 && intOption3 < viewportRect.Width / 4 + 100) intOption3++; else if (Variables.menuOptionNum != 3 && intOption3 > viewportRect.Width / 4) intOption3--;
 
-                        if (Variables.menuOptionNum == 4 && intOption4 < viewportRect.Width / 4 + 100) intOption4++; else if (Variables.menuOptionNum != 4 && intOption4 >= viewportRect.Width / 4) intOption4--;
+                        if (Variables.menuOptionNum == 4 && intOption4 < viewportRect.Width / 4 + 100) intOption4++; else if (Variables.menuOptionNum != 4 && intOption4 > viewportRect.Width / 4) intOption4--;
                     }
 
                     entra = true;

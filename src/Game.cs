@@ -122,6 +122,7 @@ namespace Fire_Up
         int Volume = 25;
         static Cue cueLoop1;
         static Cue cueLoop2;
+        static Cue sirena;
         public static bool showSongInfo = false;
         public static bool showPanel = false;
         public static bool sound = true;
@@ -206,7 +207,7 @@ namespace Fire_Up
         public static void SoundB() { soundBank.PlayCue("B"); }
         public static void SoundMove() { soundBank.PlayCue("Move"); }
         public static void SoundWater() { if (soundCue) soundBank.PlayCue("Bumerang"); if (soundCue) soundBank.PlayCue("susurro"); }
-        public static void SoundAlarm() { if (soundCue) soundBank.PlayCue("Siren"); }
+        public static void SoundAlarm() { if (soundCue) { sirena = soundBank.GetCue("Siren"); sirena.Play(); } }
         public static void SoundFire1() { if (soundCue) { cueLoop2 = soundBank.GetCue("Fire1"); cueLoop2.Play(); } }
         public static void SoundFire2() { if (soundCue) soundBank.PlayCue("Explo2"); }
         public static void SoundFire3() { if (soundCue) soundBank.PlayCue("Explo1"); }
@@ -214,7 +215,7 @@ namespace Fire_Up
         public static void SoundGiroL() { if (soundCue) soundBank.PlayCue("GiroL"); }
         public static void SoundIntro() { if (soundCue) soundBank.PlayCue("Intro"); }
         public static void StopFire1() { try { cueLoop2.Stop(AudioStopOptions.AsAuthored); cueLoop2.Stop(AudioStopOptions.Immediate); } catch { } }
-        public static void StopAlarm() { Cue sirena = soundBank.GetCue("Siren"); sirena.Stop(AudioStopOptions.AsAuthored); sirena.Stop(AudioStopOptions.Immediate); }
+        public static void StopAlarm() { try { sirena.Stop(AudioStopOptions.AsAuthored); sirena.Stop(AudioStopOptions.Immediate); } catch { } }
         public static void StopLoop() { try{cueLoop1.Stop(AudioStopOptions.AsAuthored); cueLoop1.Stop(AudioStopOptions.Immediate);}catch{} }
         public static void loops()
         {
@@ -240,8 +241,8 @@ namespace Fire_Up
             else
             {
                 Variables.musicOnOff = FireUp.c.Load<Texture2D>(@"Sprites\musicOn");
-                SoundFire1();
                 soundCue = true;
+                SoundFire1();
                 loops();
                 try{
                 if (MediaPlayer.State == MediaState.Playing)
@@ -279,7 +280,7 @@ namespace Fire_Up
                     else
                         if (MediaPlayer.State == MediaState.Stopped)
                         {
-                            MediaPlayer.Resume();
+                            MediaPlayer.Play(mediaLibrary.Songs);
                             StopLoop();
                             StopFire1();
                             StopAlarm();

@@ -264,6 +264,11 @@ namespace Fire_Up.Tests
             Assert.Equal(volume, Play.Get<int>(sonido, "Volume"));
             Play.Frame(Keys.L, Keys.B);
             Assert.Equal(MediaState.Stopped, MediaPlayer.State);
+            Play.Frame(Keys.L);
+            Play.Frame(Keys.L, Keys.A);
+            Assert.Equal(MediaState.Playing, MediaPlayer.State);
+            Play.Frame(Keys.L);
+            Play.Frame(Keys.L, Keys.B);
             Play.Frame();
             Assert.False(Musica.showPanel);
         }

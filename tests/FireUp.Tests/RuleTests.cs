@@ -1,7 +1,9 @@
 extern alias stubs;
 using System;
+using System.Collections.Generic;
 using System.IO;
 using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Input;
 using Xunit;
 using Global = global::Highscores.Global;
@@ -128,7 +130,22 @@ namespace Fire_Up.Tests
                 Play.Set(g, "timeSecond", 16);
                 g.levelUp();
                 Assert.Equal(5, g.levelFire);
+                // The siren sounds at nine flames and is stopped when the tenth ends the game.
+                Musica.soundCue = true;
+                g.levelFire = 8;
+                Play.Set(g, "timeSecond", 16);
+                g.levelUp();
+                Assert.True(SirenPlaying());
+                Play.Set(g, "timeSecond", 16);
+                g.levelUp();
+                Assert.False(SirenPlaying());
             });
+        }
+
+        static bool SirenPlaying()
+        {
+            AudioEngine engine = Play.Get<AudioEngine>(Play.Get<Musica>(Play.Game, "sonido"), "audioEngine");
+            return Play.Get<List<Cue>>(engine, "ActiveCues").Exists(c => c.Name == "Siren" && c.IsPlaying);
         }
 
         [Fact]
