@@ -79,19 +79,19 @@ namespace Fire_Up {
 			this.marca = new Objects2D();
 			this.marca.model = FireUp.c.Load<Texture2D>("Sprites\\Marca");
 			// The cursor starts on column 1, the first turnable pipe column, in row 0.
-			this.marca.position = new Vector2((float) (this.inicioX + 64), (float) this.inicioY);
+			this.marca.position = new Vector2(this.inicioX + 64, this.inicioY);
 			this.marca.alive = true;
 			//declaracion de edificio
 			this.edificio = new Objects2D();
 			this.edificio.model = FireUp.c.Load<Texture2D>("Sprites\\Edificio1");
-			this.edificio.position = new Vector2((float) 800, (float) this.inicioY);
+			this.edificio.position = new Vector2(800, this.inicioY);
 			this.edificio.alive = true;
 			//declaracion de extras
 			for (int i = 0; i < this.extras.Length; i++)
 			{
 				this.extras[i] = new Objects2D();
 				this.extras[i].tipo = "B";
-				this.extras[i].position = new Vector2((float) this.inicioX, (float) this.inicioY);
+				this.extras[i].position = new Vector2(this.inicioX, this.inicioY);
 				this.extras[i].alive = false;
 			}
 			this.extras[0].model = FireUp.c.Load<Texture2D>("Sprites\\Extinguidor");
@@ -130,8 +130,7 @@ namespace Fire_Up {
 				{
 				}
 			}
-			float z = (float) time.ElapsedGameTime.TotalSeconds;
-			f += z;
+			f += (float) time.ElapsedGameTime.TotalSeconds;
 			// Restarts the fire sound every 18 seconds, even while paused.
 			if (f >= 18f)
 			{
@@ -403,14 +402,14 @@ namespace Fire_Up {
 			edificio.model = FireUp.c.Load<Texture2D>("Sprites\\Edificio" + r.Next(1, 7).ToString());
 			// The building sits one cell right of the grid with its top 256 pixels above the
 			// grid's bottom edge.
-			edificio.position = new Vector2((float) (inicioX + (64 * ladosY) + 64), (float) (inicioY + (64 * ladosX) - 256));
+			edificio.position = new Vector2(inicioX + (64 * ladosY) + 64, inicioY + (64 * ladosX) - 256);
 			for (int f = 0; f < llama.Length; f++)
 			{
 				this.llama[f] = new Objects2D();
 				this.llama[f].model = Content.Load<Texture2D>("Sprites\\Candela1");
 				this.llama[f].tipo = "L";
 				// Flames stack upward from the bottom of the grid, 30 pixels apart.
-				this.llama[f].position = new Vector2((float) (inicioX + (64 * ladosY) + 64), (float) (inicioY + (64 * ladosX) - (30 * (f + 1))));
+				this.llama[f].position = new Vector2(inicioX + (64 * ladosY) + 64, inicioY + (64 * ladosX) - (30 * (f + 1)));
 				this.llama[f].alive = true;
 			}
 			// Tiles are stored row by row: column 0 is a hydrant, the last column a nozzle, and
@@ -424,7 +423,7 @@ namespace Fire_Up {
 						this.tubos[i] = new Objects2D();
 						this.tubos[i].model = Content.Load<Texture2D>("Sprites\\Hidrante");
 						this.tubos[i].tipo = "H";
-						this.tubos[i].position = new Vector2((float) (inicioX + (64 * x)), (float) (inicioY + (64 * y)));
+						this.tubos[i].position = new Vector2(inicioX + (64 * x), inicioY + (64 * y));
 						this.tubos[i].alive = true;
 						i++;
 					}
@@ -435,7 +434,7 @@ namespace Fire_Up {
 							this.tubos[i] = new Objects2D();
 							this.tubos[i].model = Content.Load<Texture2D>("Sprites\\Punta");
 							this.tubos[i].tipo = "P";
-							this.tubos[i].position = new Vector2((float) (inicioX + (64 * x)), (float) (inicioY + (64 * y)));
+							this.tubos[i].position = new Vector2(inicioX + (64 * x), inicioY + (64 * y));
 							this.tubos[i].alive = true;
 							i++;
 							// Each nozzle gets a hidden jet at the same position so showWater can
@@ -443,7 +442,7 @@ namespace Fire_Up {
 							this.chorros[k] = new Objects2D();
 							this.chorros[k].model = Content.Load<Texture2D>("Sprites\\Chorro");
 							this.chorros[k].tipo = ">";
-							this.chorros[k].position = new Vector2((float) (inicioX + (64 * x)), (float) (inicioY + (64 * y)));
+							this.chorros[k].position = new Vector2(inicioX + (64 * x), inicioY + (64 * y));
 							this.chorros[k].alive = false;
 							k++;
 						}
@@ -497,7 +496,7 @@ namespace Fire_Up {
 								this.tubos[i].rotation = -9.4f;
 							if (t == 3)
 								this.tubos[i].rotation = -4.699998f;
-							this.tubos[i].position = new Vector2((float) (inicioX + (64 * x)), (float) (inicioY + (64 * y)));
+							this.tubos[i].position = new Vector2(inicioX + (64 * x), inicioY + (64 * y));
 							this.tubos[i].alive = true;
 							i++;
 						}
@@ -575,7 +574,7 @@ namespace Fire_Up {
 							{
 								// Tiles are found by exact pixel position, so positions must stay
 								// on the 64-pixel grid starting at inicioX, inicioY.
-								if (this.tubos[tuber].position == new Vector2((float) (inicioX + (64 * a)), (float) (inicioY + (64 * b))))
+								if (this.tubos[tuber].position == new Vector2(inicioX + (64 * a), inicioY + (64 * b)))
 								{
 									if (this.tubos[tuber].tipo == "X")
 										this.tubos[tuber].water = true;
@@ -1470,7 +1469,7 @@ namespace Fire_Up {
 					this.Start = false;
 					this.score = 0;
 					// Puts the cursor back on the first pipe column, top row.
-					this.marca.position = new Vector2((float) (this.inicioX + 64), (float) this.inicioY);
+					this.marca.position = new Vector2(this.inicioX + 64, this.inicioY);
 					nullTime();
 					this.cargarLevel(FireUp.c);
 					Musica.SoundA();
@@ -1555,8 +1554,8 @@ namespace Fire_Up {
 					spriteBatch.Draw(Variables.win, FireUp.viewportRect, Color.White);
 					if (Variables.Spanish)
 					{
-						spriteBatch.DrawString(Variables.font1, "Perdistes", new Vector2((float) (373), 53), Color.Gray);
-						spriteBatch.DrawString(Variables.font1, "Perdistes", new Vector2((float) (370), 50), Color.White);
+						spriteBatch.DrawString(Variables.font1, "Perdistes", new Vector2(373, 53), Color.Gray);
+						spriteBatch.DrawString(Variables.font1, "Perdistes", new Vector2(370, 50), Color.White);
 						spriteBatch.Draw(Variables.buttonA, new Vector2(200, 200), Color.White);
 						spriteBatch.DrawString(Variables.font1, "Jugar De Nuevo", new Vector2(273, 203), Color.Gray);
 						spriteBatch.DrawString(Variables.font1, "Jugar De Nuevo", new Vector2(270, 200), Color.White);
@@ -1573,8 +1572,8 @@ namespace Fire_Up {
 					}
 					else
 					{
-						spriteBatch.DrawString(Variables.font1, "You Lose", new Vector2((float) (373), 53), Color.Gray);
-						spriteBatch.DrawString(Variables.font1, "You Lose", new Vector2((float) (370), 50), Color.White);
+						spriteBatch.DrawString(Variables.font1, "You Lose", new Vector2(373, 53), Color.Gray);
+						spriteBatch.DrawString(Variables.font1, "You Lose", new Vector2(370, 50), Color.White);
 						spriteBatch.Draw(Variables.buttonA, new Vector2(200, 200), Color.White);
 						spriteBatch.DrawString(Variables.font1, "Play Again", new Vector2(273, 203), Color.Gray);
 						spriteBatch.DrawString(Variables.font1, "Play Again", new Vector2(270, 200), Color.White);
@@ -1608,22 +1607,22 @@ namespace Fire_Up {
 				}
 				else
 				{
-				spriteBatch.Draw(Variables.musicOnOff, new Vector2((float) (FireUp.viewportRect.Width - 350), 50), Color.Wheat);
+				spriteBatch.Draw(Variables.musicOnOff, new Vector2(FireUp.viewportRect.Width - 350, 50), Color.Wheat);
 				for (int i = 0; i < this.tubos.Length; i++)
 				{
 					if (this.tubos[i] != null)
 					{
 						if (this.tubos[i].alive)
-							spriteBatch.Draw(this.tubos[i].model, new Vector2(this.tubos[i].position.X + 32, this.tubos[i].position.Y + 32), null, Color.White, this.tubos[i].rotation, new Vector2((float) (this.tubos[i].model.Width / 2), (float) (this.tubos[i].model.Height / 2)), 1f, SpriteEffects.None, 0);
+							spriteBatch.Draw(this.tubos[i].model, new Vector2(this.tubos[i].position.X + 32, this.tubos[i].position.Y + 32), null, Color.White, this.tubos[i].rotation, new Vector2(this.tubos[i].model.Width / 2, this.tubos[i].model.Height / 2), 1f, SpriteEffects.None, 0);
 					}
 				}
-				spriteBatch.Draw(this.marca.model, new Vector2(this.marca.position.X + 32, this.marca.position.Y + 32), null, Color.White, this.marca.rotation, new Vector2((float) (this.marca.model.Width / 2), (float) (this.marca.model.Height / 2)), 1f, SpriteEffects.None, 0);
+				spriteBatch.Draw(this.marca.model, new Vector2(this.marca.position.X + 32, this.marca.position.Y + 32), null, Color.White, this.marca.rotation, new Vector2(this.marca.model.Width / 2, this.marca.model.Height / 2), 1f, SpriteEffects.None, 0);
 				for (int i = 0; i < this.chorros.Length; i++)
 				{
 					if (this.chorros[i] != null)
 					{
 						if (this.chorros[i].alive)
-							spriteBatch.Draw(this.chorros[i].model, new Vector2(this.chorros[i].position.X + 128, this.chorros[i].position.Y + 32), null, Color.White, this.chorros[i].rotation, new Vector2((float) (this.chorros[i].model.Width / 2), (float) (this.chorros[i].model.Height / 2)), 1f, SpriteEffects.None, 0);
+							spriteBatch.Draw(this.chorros[i].model, new Vector2(this.chorros[i].position.X + 128, this.chorros[i].position.Y + 32), null, Color.White, this.chorros[i].rotation, new Vector2(this.chorros[i].model.Width / 2, this.chorros[i].model.Height / 2), 1f, SpriteEffects.None, 0);
 					}
 				}
 				spriteBatch.Draw(edificio.model, edificio.position, Color.White);
