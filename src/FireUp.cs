@@ -41,8 +41,7 @@ namespace Fire_Up {
 
             // The score component is added before GamerServicesComponent, so its update runs first
             // in the component order.
-            Highscores hsc = new Highscores(this, null, "FireUp");
-            this.Components.Add(hsc);
+            this.Components.Add(new Highscores(this, null, "FireUp"));
 
             Content.RootDirectory = "Content";
 

@@ -1216,8 +1216,6 @@ namespace Fire_Up {
 				{
 					if (tubos[i].water && tubos[i].tipo != "P" && tubos[i].tipo != "H")
 					{
-						j = 0;
-						k = 0;
 						// Piece odds are 40% corner, 30% straight, 20% T, 10% cross, the same as
 						// in cargarLevel.
 						j = r.Next(0, 10);
@@ -1296,9 +1294,9 @@ namespace Fire_Up {
 			{
 				// On equal scores the incoming entry goes first only if its level is at least the
 				// stored one.
-				if (int.Parse(Save.best[x]) == (int.Parse(sco)))
+				if (int.Parse(Save.best[x]) == int.Parse(sco))
 				{
-					if (int.Parse((Save.best[x + 50])) <= int.Parse(lev))
+					if (int.Parse(Save.best[x + 50]) <= int.Parse(lev))
 					{
 						valorX = Save.best[x];
 						valorY = Save.best[x + 50];
@@ -1309,15 +1307,12 @@ namespace Fire_Up {
 						sco = valorX;
 						lev = valorY;
 						gamerID = valorZ;
-						if (!aye)
-							aye = true;
-						continue;
+						aye = true;
 					}
-					continue;
 				}
 				else
 				{
-					if (int.Parse(Save.best[x]) < (int.Parse(sco)))
+					if (int.Parse(Save.best[x]) < int.Parse(sco))
 					{
 						valorX = Save.best[x];
 						valorY = Save.best[x + 50];
@@ -1328,11 +1323,8 @@ namespace Fire_Up {
 						sco = valorX;
 						lev = valorY;
 						gamerID = valorZ;
-						if (!aye)
-							aye = true;
-						continue;
+						aye = true;
 					}
-					continue;
 				}
 			}
 			// The file is written only when something in the table moved.

@@ -36,8 +36,8 @@ namespace Fire_Up
             remote = new string[200];
 
             best[0] = "1";
-            // The leading "1 " is overwritten by the loop's first pass, so dato ends with 150
-            // tokens, each followed by a space.
+            // best[0] is set again by the loop's first pass, but the leading "1 " stays, so dato
+            // starts with 151 tokens; it is only parsed after a saved file has replaced it.
             dato = "1 ";
             for (int i = 0; i < 100; i++)
             {
@@ -128,7 +128,6 @@ namespace Fire_Up
                     {
                         // The whole table is stored as one length-prefixed string written by
                         // BinaryWriter.
-                        dato = "";
                         dato = reader.ReadString();
                         datoToBest();
                     }
@@ -170,12 +169,11 @@ namespace Fire_Up
             // best[0]="5", best[1]="7", best[2]="Ann".
             int tmpString = 0;
             int tmpDato = 0;
-            char[] num = dato.ToCharArray();
-            for (int i = 0; i < num.Length; i++)
+            for (int i = 0; i < dato.Length; i++)
             {
-                if (num[i] == ' ')
+                if (dato[i] == ' ')
                 {
-                    best[tmpString] = new string(dato.Substring(tmpDato, i - tmpDato).ToCharArray());
+                    best[tmpString] = dato.Substring(tmpDato, i - tmpDato);
                     tmpDato = i + 1;
                     tmpString++;
                 }
