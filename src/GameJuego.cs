@@ -16,10 +16,10 @@ namespace Fire_Up {
 		public int inicioX = 100;
 		public int inicioY = 100;
 		/// <summary>
-		/// ladosX is the number of rows and ladosY the number of columns.
+		/// The board's size in rows and columns.
 		/// </summary>
-		private int ladosX;
-		private int ladosY;
+		private int filas;
+		private int columnas;
 		/// <summary>
 		/// Holds the largest grid of 8 rows by 10 columns (80 tiles).
 		/// </summary>
@@ -73,7 +73,7 @@ namespace Fire_Up {
 			Level = 1;
 			levelFire = 3;
 			goToMenu = Start = perdio = false;
-			ladosX = ladosY = 6;
+			filas = columnas = 6;
 			score = 0;
 			// declaracion de marca
 			this.marca = new Objects2D();
@@ -239,8 +239,8 @@ namespace Fire_Up {
 		{
 			if (!Start)
 			{
-				// Rows run from 0 to ladosX - 1.
-				if (marca.position.Y < (this.inicioY + 64 * (ladosX - 1)))
+				// Rows run from 0 to filas - 1.
+				if (marca.position.Y < (this.inicioY + 64 * (filas - 1)))
 					this.marca.position.Y += 64;
 			}
 		}
@@ -264,9 +264,9 @@ namespace Fire_Up {
 		{
 			if (!Start)
 			{
-				// The cursor stays between column 1 and column ladosY - 2: hydrants and nozzles
+				// The cursor stays between column 1 and column columnas - 2: hydrants and nozzles
 				// cannot be turned.
-				if (this.marca.position.X < (this.inicioX + 64 * (ladosY - 2)))
+				if (this.marca.position.X < (this.inicioX + 64 * (columnas - 2)))
 					this.marca.position.X += 64;
 			}
 		}
@@ -379,21 +379,21 @@ namespace Fire_Up {
 			// Grid grows with the level: columns go from 6 to 10 by level 6, rows from 6 to 8 by
 			// level 7.
 			if (Level == 1)
-				ladosY = 6;
+				columnas = 6;
 			if (Level == 2)
-				ladosY = 7;
+				columnas = 7;
 			if (Level == 3 || Level == 4)
-				ladosY = 8;
+				columnas = 8;
 			if (Level == 5)
-				ladosY = 9;
+				columnas = 9;
 			if (Level >= 6)
-				ladosY = 10;
+				columnas = 10;
 			if (Level == 1 || Level == 2 || Level == 3)
-				ladosX = 6;
+				filas = 6;
 			if (Level == 4 || Level == 5 || Level == 6)
-				ladosX = 7;
+				filas = 7;
 			if (Level >= 7)
-				ladosX = 8;
+				filas = 8;
 			int i = 0;
 			int j = 0;
 			int k = 0;
@@ -402,21 +402,21 @@ namespace Fire_Up {
 			edificio.model = FireUp.c.Load<Texture2D>("Sprites\\Edificio" + r.Next(1, 7).ToString());
 			// The building sits one cell right of the grid with its top 256 pixels above the
 			// grid's bottom edge.
-			edificio.position = new Vector2(inicioX + (64 * ladosY) + 64, inicioY + (64 * ladosX) - 256);
+			edificio.position = new Vector2(inicioX + (64 * columnas) + 64, inicioY + (64 * filas) - 256);
 			for (int f = 0; f < llama.Length; f++)
 			{
 				this.llama[f] = new Objects2D();
 				this.llama[f].model = Content.Load<Texture2D>("Sprites\\Candela1");
 				this.llama[f].tipo = "L";
 				// Flames stack upward from the bottom of the grid, 30 pixels apart.
-				this.llama[f].position = new Vector2(inicioX + (64 * ladosY) + 64, inicioY + (64 * ladosX) - (30 * (f + 1)));
+				this.llama[f].position = new Vector2(inicioX + (64 * columnas) + 64, inicioY + (64 * filas) - (30 * (f + 1)));
 				this.llama[f].alive = true;
 			}
 			// Tiles are stored row by row: column 0 is a hydrant, the last column a nozzle, and
 			// all columns in between random pipes.
-			for (int y = 0; y < ladosX; y++)
+			for (int y = 0; y < filas; y++)
 			{
-				for (int x = 0; x < ladosY; x++)
+				for (int x = 0; x < columnas; x++)
 				{
 					if (x == 0)
 					{
@@ -429,7 +429,7 @@ namespace Fire_Up {
 					}
 					else
 					{
-						if (x == ladosY - 1)
+						if (x == columnas - 1)
 						{
 							this.tubos[i] = new Objects2D();
 							this.tubos[i].model = Content.Load<Texture2D>("Sprites\\Punta");
@@ -512,7 +512,7 @@ namespace Fire_Up {
 			int ex = r.Next(0, 100);
 			if (ex >= 60)
 			{
-				int ey = r.Next(0, ladosX);
+				int ey = r.Next(0, filas);
 				int extra = 0;
 				if (ex < 70)
 					extra = 0;
@@ -528,7 +528,7 @@ namespace Fire_Up {
 					extra = 5;
 				// Bonuses are placed on a nozzle in a random row, since they only take effect on
 				// watered nozzles.
-				extras[extra].position = new Vector2((inicioX + (64 * (ladosY - 1))), (inicioY + (64 * ey)));
+				extras[extra].position = new Vector2((inicioX + (64 * (columnas - 1))), (inicioY + (64 * ey)));
 				extras[extra].alive = true;
 			}
 			// A fresh board may already carry water from the hydrants, so it is checked right
@@ -562,9 +562,9 @@ namespace Fire_Up {
 			// Flooding always starts from column 1, the pipe column next to the hydrants; only
 			// pipes whose open side faces left there receive water. Rows with no tile at the
 			// computed position simply match nothing.
-			for (int b = 0; b < this.ladosY; b++)
+			for (int b = 0; b < this.columnas; b++)
 			{
-				for (int a = 0; a < this.ladosX; a++)
+				for (int a = 0; a < this.filas; a++)
 				{
 					if (a == 1)
 					{

@@ -174,7 +174,7 @@ namespace Fire_Up.Tests
         /// with the cursor on it, so one right turn lets the water through.</summary>
         public static void OneTurnFromNozzle(GameJuego g, int y)
         {
-            int columns = Get<int>(g, "ladosY");
+            int columns = Get<int>(g, "columnas");
             for (int x = 2; x < columns - 1; x++)
                 Tile(g, x, y).rotation = 4.699998f;
             g.marca.position = Tile(g, 1, y).position;

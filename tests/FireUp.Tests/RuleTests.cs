@@ -158,8 +158,8 @@ namespace Fire_Up.Tests
                 Play.PutOutTheLastFlame(g, 6);
                 Assert.Equal(7, g.Level);
                 Assert.False(g.perdio);
-                Assert.Equal(8, Play.Get<int>(g, "ladosX"));
-                Assert.Equal(10, Play.Get<int>(g, "ladosY"));
+                Assert.Equal(8, Play.Get<int>(g, "filas"));
+                Assert.Equal(10, Play.Get<int>(g, "columnas"));
                 Assert.NotNull(Play.Tile(g, 9, 7));
             }
             finally
