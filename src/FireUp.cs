@@ -201,7 +201,7 @@ namespace Fire_Up {
                             game.Level = 1;
                             game.levelFire = 3;
                             game.perdio = false;
-                            game.Start = false;
+                            game.paused = false;
                             game.score = 0;
                             game.marca.position = new Vector2(game.inicioX + 64, game.inicioY); /***Posición de inicio del protagonista***/
                             game.nullTime(); /***resetea el tiempo trancurrido***/

@@ -35,7 +35,7 @@ namespace Fire_Up {
 		/// </summary>
 		private Objects2D[] llama = new Objects2D[10];
 		public bool perdio;
-		public bool Start;
+		public bool paused;
 		public bool goToMenu;
 		public int Level;
 		public int levelFire;
@@ -72,7 +72,7 @@ namespace Fire_Up {
 			// A new game starts on level 1 with 3 flames showing.
 			Level = 1;
 			levelFire = 3;
-			goToMenu = Start = perdio = false;
+			goToMenu = paused = perdio = false;
 			filas = columnas = 6;
 			score = 0;
 			// declaracion de marca
@@ -109,7 +109,7 @@ namespace Fire_Up {
 		public void initTime(GameTime time)
 		{
 			// The level clock only runs while the game is not paused.
-			if (!this.Start)
+			if (!this.paused)
 			{
 				try
 				{
@@ -237,7 +237,7 @@ namespace Fire_Up {
         /// </summary>
 		public void Down()
 		{
-			if (!Start)
+			if (!paused)
 			{
 				// Rows run from 0 to filas - 1.
 				if (marca.position.Y < (this.inicioY + 64 * (filas - 1)))
@@ -250,7 +250,7 @@ namespace Fire_Up {
         /// </summary>
 		public void Up()
 		{
-			if (!Start)
+			if (!paused)
 			{
 				if (this.marca.position.Y > this.inicioY)
 					this.marca.position.Y -= 64;
@@ -262,7 +262,7 @@ namespace Fire_Up {
         /// </summary>
 		public void Right()
 		{
-			if (!Start)
+			if (!paused)
 			{
 				// The cursor stays between column 1 and column columnas - 2: hydrants and nozzles
 				// cannot be turned.
@@ -276,7 +276,7 @@ namespace Fire_Up {
         /// </summary>
 		public void Left()
 		{
-			if (!Start)
+			if (!paused)
 			{
 				if (this.marca.position.X > this.inicioX + 64)
 					this.marca.position.X -= 64;
@@ -1341,17 +1341,17 @@ namespace Fire_Up {
 			{
 				// An open system guide forces the pause menu so the game does not run behind it.
 				if (Guide.IsVisible == true)
-					Start = true;
+					paused = true;
 				else
 				{
-					if (this.Start)
+					if (this.paused)
 					{
 						// All buttons react on the press edge only, comparing against the previous
 						// frame's pad state.
 						if (Variables.gamePadState.Buttons.B == ButtonState.Pressed && Variables.previousGamePadState.Buttons.B == ButtonState.Released || Variables.gamePadState.Buttons.Start == ButtonState.Pressed && Variables.previousGamePadState.Buttons.Start == ButtonState.Released)
 						{
 							goToMenu = false;
-							Start = false;
+							paused = false;
 							Musica.SoundB();
 						}
 						// A only leaves the game once the Y confirmation has been raised.
@@ -1434,7 +1434,7 @@ namespace Fire_Up {
 								Musica.SoundFondo();
 						}
 						if (Variables.gamePadState.Buttons.Start == ButtonState.Pressed && Variables.previousGamePadState.Buttons.Start == ButtonState.Released)
-							Start = true;
+							paused = true;
 					}
 				}
 			}
@@ -1458,7 +1458,7 @@ namespace Fire_Up {
 					Level = 1;
 					this.levelFire = 3;
 					this.perdio = false;
-					this.Start = false;
+					this.paused = false;
 					this.score = 0;
 					// Puts the cursor back on the first pipe column, top row.
 					this.marca.position = new Vector2(this.inicioX + 64, this.inicioY);
@@ -1485,7 +1485,7 @@ namespace Fire_Up {
 		{
 			// Background is always drawn; the pause, game over and play screens are drawn over it.
 			spriteBatch.Draw(Variables.game, FireUp.viewportRect, Color.White);
-			if (this.Start)
+			if (this.paused)
 			{
 				spriteBatch.Draw(Variables.start, FireUp.viewportRect, Color.White);
 				if (goToMenu)

@@ -155,9 +155,9 @@ namespace Fire_Up.Tests
         {
             GameJuego g = Play.NewGame();
             Play.Press(Keys.Enter);
-            Assert.True(g.Start);
+            Assert.True(g.paused);
             Play.Press(Keys.B);
-            Assert.False(g.Start);
+            Assert.False(g.paused);
             Play.Press(Keys.Enter);
             Play.Press(Keys.Y);
             Assert.True(g.goToMenu);
