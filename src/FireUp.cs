@@ -344,7 +344,7 @@ namespace Fire_Up {
 
             
             /*****************Game********************/
-            if (Variables.GAME == "game") { game.initTime(gameTime); }
+            if (Variables.GAME == "game") { game.updateTime(gameTime); }
 
             // The previous state must be stored after every handler has run. Each edge test
             // compares it with the current state, so a press fires once per transition and not

@@ -106,7 +106,7 @@ namespace Fire_Up {
         /// Control Barra De Carga Y Sonidos
         /// </summary>
         /// <param name="time"></param>
-		public void initTime(GameTime time)
+		public void updateTime(GameTime time)
 		{
 			// The level clock only runs while the game is not paused.
 			if (!this.paused)
