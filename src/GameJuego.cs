@@ -54,7 +54,7 @@ namespace Fire_Up {
 		/// <summary>
 		/// Seconds since the fire sound loop was last restarted.
 		/// </summary>
-		private float f = 0;
+		private float timeFireSound = 0;
 		/// <summary>
 		/// Frame counters for held directions, used to auto-repeat the cursor.
 		/// </summary>
@@ -130,11 +130,11 @@ namespace Fire_Up {
 				{
 				}
 			}
-			f += (float) time.ElapsedGameTime.TotalSeconds;
+			timeFireSound += (float) time.ElapsedGameTime.TotalSeconds;
 			// Restarts the fire sound every 18 seconds, even while paused.
-			if (f >= 18f)
+			if (timeFireSound >= 18f)
 			{
-				this.f = 0;
+				this.timeFireSound = 0;
 				Musica.SoundFire1();
 			}
 			this.levelUp();
