@@ -1093,16 +1093,16 @@ namespace Fire_Up {
 		{
 			// Set when any nozzle got water, which makes every watered pipe get rerolled
 			// afterwards.
-			bool noWater = false;
-			for (int puntaMala = 0; puntaMala < tubos.Length; puntaMala++)
+			bool watered = false;
+			for (int t = 0; t < tubos.Length; t++)
 			{
-				if (tubos[puntaMala] != null)
+				if (tubos[t] != null)
 				{
-					if (tubos[puntaMala].alive)
+					if (tubos[t].alive)
 					{
-						if (tubos[puntaMala].water)
+						if (tubos[t].water)
 						{
-							if (tubos[puntaMala].tipo == "P")
+							if (tubos[t].tipo == "P")
 							{
 								// A bonus only takes effect when it sits on the nozzle that got
 								// water: 0 cools the fire by one, 1 puts it out, 2 turns on slow,
@@ -1111,7 +1111,7 @@ namespace Fire_Up {
 								{
 									if (extras[extra].alive)
 									{
-										if (extras[extra].position == tubos[puntaMala].position)
+										if (extras[extra].position == tubos[t].position)
 										{
 											if (extra == 0)
 												this.levelFire -= 1;
@@ -1143,8 +1143,8 @@ namespace Fire_Up {
 								}
 								// Runs once per watered nozzle, so several nozzles fed by the same
 								// turn each cool the fire and add score.
-								this.showWater(tubos[puntaMala]);
-								noWater = true;
+								this.showWater(tubos[t]);
+								watered = true;
 							}
 						}
 					}
@@ -1152,7 +1152,7 @@ namespace Fire_Up {
 			}
 			// clearWaterTubos floods the board again, which can call back into this method; the
 			// chain ends once a pass leaves no nozzle with water.
-			if (noWater)
+			if (watered)
 				clearWaterTubos();
 		}
 
@@ -1285,7 +1285,7 @@ namespace Fire_Up {
 			string valorX = "";
 			string valorY = "";
 			string valorZ = "";
-			bool aye = false;
+			bool moved = false;
 			// Save.best holds three parallel blocks of 50 strings: scores at 0-49, levels at 50-99
 			// and gamertags at 100-149, sorted from highest score down. The new entry is inserted
 			// where it beats a stored score, and each displaced entry is carried down one slot,
@@ -1307,7 +1307,7 @@ namespace Fire_Up {
 						sco = valorX;
 						lev = valorY;
 						gamerID = valorZ;
-						aye = true;
+						moved = true;
 					}
 				}
 				else
@@ -1323,12 +1323,12 @@ namespace Fire_Up {
 						sco = valorX;
 						lev = valorY;
 						gamerID = valorZ;
-						aye = true;
+						moved = true;
 					}
 				}
 			}
 			// The file is written only when something in the table moved.
-			if (aye)
+			if (moved)
 				Save.SaveGameData();
 		}
 
