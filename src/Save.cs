@@ -167,15 +167,15 @@ namespace Fire_Up
             // Splits dato on spaces into best in order; only tokens followed by a space are taken,
             // so a final token without a trailing space is dropped. Example: "5 7 Ann " gives
             // best[0]="5", best[1]="7", best[2]="Ann".
-            int tmpString = 0;
-            int tmpDato = 0;
+            int slot = 0;
+            int start = 0;
             for (int i = 0; i < dato.Length; i++)
             {
                 if (dato[i] == ' ')
                 {
-                    best[tmpString] = dato.Substring(tmpDato, i - tmpDato);
-                    tmpDato = i + 1;
-                    tmpString++;
+                    best[slot] = dato.Substring(start, i - start);
+                    start = i + 1;
+                    slot++;
                 }
             }
         }//Close datoToBest
@@ -196,7 +196,7 @@ namespace Fire_Up
             try
             {
                 //Read Datas
-                int tmp = 0;
+                int slot = 0;
                 using (StorageContainer container = device.OpenContainer(Variables.deviceStorage))
                 {
                     string filePath = Path.Combine(container.Path, "remoteScores.sav");
@@ -205,25 +205,25 @@ namespace Fire_Up
                         //Open File
                         using (StreamReader read = new StreamReader(filePath))
                         {
-                            string tmp3;
-                            string[] tmp4;
+                            string line;
+                            string[] fields;
                             // Each line is "a;b;c;d"; lines with another field count are skipped,
                             // and an empty line stops reading.
                             while (read.EndOfStream == false)
                             {
-                                tmp3 = read.ReadLine();
-                                if (tmp3 == "" || tmp3 == null)
+                                line = read.ReadLine();
+                                if (line == "" || line == null)
                                     break;
-                                tmp4 = tmp3.Split(';');
-                                if (tmp4.Length == 4)
+                                fields = line.Split(';');
+                                if (fields.Length == 4)
                                 {
-                                    remote[tmp] = tmp4[0];
-                                    remote[tmp + 1] = tmp4[1];
-                                    remote[tmp + 2] = tmp4[2];
-                                    remote[tmp + 3] = tmp4[3];
+                                    remote[slot] = fields[0];
+                                    remote[slot + 1] = fields[1];
+                                    remote[slot + 2] = fields[2];
+                                    remote[slot + 3] = fields[3];
                                     // Rows fill remote four slots at a time from the start; rows
                                     // past those read keep their previous values.
-                                    tmp += 4;
+                                    slot += 4;
                                 }
                             }//Close Leer
                         }//Close Using StreamReader
