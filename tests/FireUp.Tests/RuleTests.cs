@@ -12,7 +12,7 @@ using Guide = stubs::Microsoft.Xna.Framework.GamerServices.Guide;
 namespace Fire_Up.Tests
 {
     /// <summary>
-    /// The rules the jobs rest on: water, flames, the fire's clock, levels and the score tables.
+    /// The rules the game rests on: water, flames, the fire's clock, levels and the score tables.
     /// </summary>
     public class RuleTests
     {

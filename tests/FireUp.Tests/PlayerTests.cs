@@ -14,9 +14,9 @@ using Guide = stubs::Microsoft.Xna.Framework.GamerServices.Guide;
 namespace Fire_Up.Tests
 {
     /// <summary>
-    /// One test a job of the plan, each driven through pad One as a player would.
+    /// One test for each thing a player does, driven through pad One as a player would.
     /// </summary>
-    public class JobTests
+    public class PlayerTests
     {
         [Fact]
         public void Start_ShowsTheSplashThenPressStart()
