@@ -120,8 +120,8 @@ namespace Fire_Up
         WaveBank waveBank;
         MediaLibrary mediaLibrary;
         int Volume = 25;
-        static Cue cueLoop1;
-        static Cue cueLoop2;
+        static Cue cueLoop;
+        static Cue cueFire;
         static Cue sirena;
         public static bool showSongInfo = false;
         public static bool showPanel = false;
@@ -208,23 +208,23 @@ namespace Fire_Up
         public static void SoundMove() { soundBank.PlayCue("Move"); }
         public static void SoundWater() { if (soundCue) soundBank.PlayCue("Bumerang"); if (soundCue) soundBank.PlayCue("susurro"); }
         public static void SoundAlarm() { if (soundCue) { sirena = soundBank.GetCue("Siren"); sirena.Play(); } }
-        public static void SoundFire1() { if (soundCue) { cueLoop2 = soundBank.GetCue("Fire1"); cueLoop2.Play(); } }
+        public static void SoundFire1() { if (soundCue) { cueFire = soundBank.GetCue("Fire1"); cueFire.Play(); } }
         public static void SoundFire2() { if (soundCue) soundBank.PlayCue("Explo2"); }
         public static void SoundFire3() { if (soundCue) soundBank.PlayCue("Explo1"); }
         public static void SoundGiroR() { if (soundCue) soundBank.PlayCue("GiroR"); }
         public static void SoundGiroL() { if (soundCue) soundBank.PlayCue("GiroL"); }
         public static void SoundIntro() { if (soundCue) soundBank.PlayCue("Intro"); }
-        public static void StopFire1() { try { cueLoop2.Stop(AudioStopOptions.AsAuthored); cueLoop2.Stop(AudioStopOptions.Immediate); } catch { } }
+        public static void StopFire1() { try { cueFire.Stop(AudioStopOptions.AsAuthored); cueFire.Stop(AudioStopOptions.Immediate); } catch { } }
         public static void StopAlarm() { try { sirena.Stop(AudioStopOptions.AsAuthored); sirena.Stop(AudioStopOptions.Immediate); } catch { } }
-        public static void StopLoop() { try{cueLoop1.Stop(AudioStopOptions.AsAuthored); cueLoop1.Stop(AudioStopOptions.Immediate);}catch{} }
+        public static void StopLoop() { try{cueLoop.Stop(AudioStopOptions.AsAuthored); cueLoop.Stop(AudioStopOptions.Immediate);}catch{} }
         public static void loops()
         {
             funkInt++;
             if (funkInt == 6) funkInt = 1;
             if (soundCue)
             {
-                cueLoop1 = soundBank.GetCue("Funk" + funkInt);
-                cueLoop1.Play();
+                cueLoop = soundBank.GetCue("Funk" + funkInt);
+                cueLoop.Play();
             }
         }//fin funkLoop
         //FIN
